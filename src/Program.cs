@@ -16,7 +16,6 @@ namespace ConsoleApplication1
             string readstring = "";
             string res;
             string[] arrayResources;
-            int resCount = 0;
 
 
             Console.WriteLine("\n ###########   Start Visual Studio 2005 C Sharp Example   ###########");
@@ -28,7 +27,7 @@ namespace ConsoleApplication1
             {
                 // This first search only checks that the lookup succeeds. If it throws, the
                 // message is printed and the program exits before any session is opened.
-                resCount = ResourceManager.GetLocalManager().FindResources("USB0::0x164E::0x0DAD::?*").Length;
+                ResourceManager.GetLocalManager().FindResources("USB0::0x164E::0x0DAD::?*");
             }
             catch (Exception ex)
             {
